@@ -49,6 +49,16 @@ public class Tack : MonoBehaviour {
 
 
     //--------------------------------------------------------------------------
+    // Called once a frame: moves the tack to the input's x.
+    void Update()
+    {
+        Vector3 pos = transform.position;
+        pos.x = InputToTackX(false);
+        transform.position = pos;
+    }
+
+
+    //--------------------------------------------------------------------------
     // Instantiate a new tack and initialize it like we start from nothing
     void TryANewTack(float xStart)
     {
