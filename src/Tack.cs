@@ -77,10 +77,10 @@ public class Tack : MonoBehaviour {
         // upon destruction.
         tack.ForceToStick();
 
-        Transform meshTack_temp = goTackNew.transform.Find("tack/tack_body/mesh");
+        Transform meshTack = goTackNew.transform.Find("tack/tack_body/mesh");
         // change color
         int iColor = Random.Range(0, acolor.Length);
-        meshTack_temp.renderer.material.color = acolor[iColor];
+        meshTack.renderer.material.color = acolor[iColor];
     }
 
 
