@@ -114,8 +114,7 @@ public class Tack : MonoBehaviour {
             int layerMask = ( 1 << 8 );
 
             if ( Physics.Raycast ( ray, out hit, 1000.0f, layerMask ) ) {
-                Vector3 point3d = hit.point;
-                xTackAbove = Mathf.Clamp(point3d.x, bounds.min.x, bounds.max.x);
+                xTackAbove = Mathf.Clamp(hit.point.x, bounds.min.x, bounds.max.x);
             }
 
         } else {
